@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class GuiElementWobble : MonoBehaviour {
+
+	Vector3 rot;
+	public float wobbleRate = 10;
+	public float wobbleAngle = 10;
+	// Update is called once per frame
+	void Update () 
+	{
+		// x and y of rot stay 0, so any starting rotation on those axes is overwritten.
+		rot.z = Mathf.Sin(Time.time * wobbleRate) * wobbleAngle;
+		transform.eulerAngles = rot;
+	}
+}
