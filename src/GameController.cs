@@ -30,6 +30,10 @@ public class GameController : MonoBehaviour {
             firstTime = false;
         }
 
+        // Cheese 0 is always unlocked; it is set before the first-launch save below, so LoadGame in
+        // Start restores it from save data written with it set.
+        cheeseUnlocked[0] = true;
+
         // Writing defaults on first launch means LoadGame always finds "score" afterwards.
         if(!PlayerPrefs.HasKey("score")) {
             SaveGame();
@@ -44,10 +48,6 @@ public class GameController : MonoBehaviour {
         } else if (instance != this) {
             Destroy(this.gameObject);
         }
-
-        // Cheese 0 is always unlocked, and LoadGame in Start restores it from save data written
-        // with it set.
-        cheeseUnlocked[0] = true;
     }
 
     void Start()
