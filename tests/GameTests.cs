@@ -134,18 +134,18 @@ public class GameTests
 	[Fact]
 	public void UpgradesCostTheirBaseTimesTheLevelUpToLevelTen()
 	{
-		Shop(5000);
+		Shop(5500);
 		var screen = Do("click Push", "run 1", "screen");
 		Assert.Contains("Push: Push Force 200 c$", screen);
 		Assert.Contains("PushLevel = 2", screen);
 		Assert.Contains("Upgrades plays Upgrade bought", screen);
 		Do(Enumerable.Repeat("click Push", 9).ToArray());
-		Assert.Equal(500, GameController.score);
-		screen = Do("click Hill", "click Hill", "run 1", "screen");
+		Assert.Equal(1000, GameController.score);
+		screen = Do("click Hill", "click Hill", "click Hill", "run 1", "screen");
 		Assert.Contains("Push: Push Force MAXED", screen);
 		Assert.Contains("PushLevel = 10", screen);
-		Assert.Contains("Hill: Hill Length 400 c$", screen);
-		Assert.Equal(300, GameController.score);
+		Assert.Contains("Hill: Hill Length 600 c$", screen);
+		Assert.Equal(400, GameController.score);
 		Assert.Equal(new Color(0.5f, 0, 0), Find("Hill").GetComponent<Text>().color);
 	}
 
@@ -173,10 +173,8 @@ public class GameTests
 		Do("run 100", "press R", "run 60");
 		Assert.False(player.cheeseStopped);
 		Assert.StartsWith("level 2", Screen());
-		Do("press W", "hold D");
-		while (cheese.transform.position.x <= 30)
-			Do("run 1");
-		Do("run 1");
+		Do("press W", "hold D", "run 150");
+		Assert.True(cheese.transform.position.x > 30);
 		Assert.True(player.cheeseStopped);
 		Assert.True(cheese.rigidbody.velocity.z > 5);
 	}
@@ -211,9 +209,7 @@ public class GameTests
 		Assert.Equal(10, spinner.rigidbody.angularVelocity.magnitude, 3);
 
 		var bonus = Play(4);
-		Do("press W");
-		while (GameObject.FindGameObjectWithTag("Checkpoint") == null)
-			Do("run 1");
+		Do("press W", "run 150");
 		GameObject.FindGameObjectWithTag("Checkpoint").transform.position = bonus.transform.position + Vector3.forward * 3;
 		Do("run 10");
 		Assert.Equal(2, PlayerController.scoreBonus);
