@@ -2,11 +2,7 @@ using UnityEngine;
 
 public class AbilityJump : PlayerAbility 
 {
-	/// <summary>
-	/// GetButtonDown is polled in FixedUpdate, so a press can be missed on frames with no physics
-	/// step.
-	/// </summary>
-	void FixedUpdate()
+	void Update()
 	{
 		//JumpCheck:
 		if(Input.GetButtonDown("Jump") && charge >0 && playerController.started && !playerController.cheeseStopped)

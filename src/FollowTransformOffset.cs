@@ -13,10 +13,11 @@ public class FollowTransformOffset : MonoBehaviour
 	{
 		player = GameObject.FindGameObjectWithTag("Player");
 		offset = transform.position - player.transform.position;
+		newpos = player.transform.position;
 	}
 	/// <summary>
-	/// Axes not followed stay at 0 in newpos, so the object sits at its starting offset from the
-	/// origin on those axes.
+	/// Axes not followed keep the player's starting coordinate in newpos, so the object keeps its own
+	/// starting position on those axes.
 	/// </summary>
 	void LateUpdate () {
 		

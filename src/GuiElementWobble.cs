@@ -8,7 +8,7 @@ public class GuiElementWobble : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		// x and y of rot stay 0, so any starting rotation on those axes is overwritten.
+		rot = transform.eulerAngles;
 		rot.z = Mathf.Sin(Time.time * wobbleRate) * wobbleAngle;
 		transform.eulerAngles = rot;
 	}

@@ -57,11 +57,11 @@ public class PlayerController : MonoBehaviour
             float moveHorizontal = Input.GetAxis("Horizontal");
             Vector3 straferMovement = new Vector3(moveHorizontal, 0f, 0f);
             
-            // Steering force is added in either branch whenever the velocity is below 10 or above
-            // -10, so it applies to every velocity.
-            if (rigidbody.velocity.x < 10) {
+            // Steering right applies below 10 sideways speed and steering left above -10, capping
+            // the sideways speed either way.
+            if (rigidbody.velocity.x < 10 && moveHorizontal > 0) {
                 rigidbody.AddForce(straferMovement * steerSpeed, ForceMode.Acceleration);
-            } else if (rigidbody.velocity.x > -10) {
+            } else if (rigidbody.velocity.x > -10 && moveHorizontal < 0) {
                 rigidbody.AddForce(straferMovement * steerSpeed, ForceMode.Acceleration);
             }
         }

@@ -12,6 +12,7 @@ public class ScoreTextController : MonoBehaviour
 	{
 		text = GetComponent<Text>();
 		baseRotation = transform.eulerAngles;
+		rotation = baseRotation;
 	}
 	void Update ()
 	{

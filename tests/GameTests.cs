@@ -173,7 +173,7 @@ public class GameTests
 		Do("run 100", "press R", "run 60");
 		Assert.False(player.cheeseStopped);
 		Assert.StartsWith("level 2", Screen());
-		Do("press W", "hold D", "run 150");
+		Do("press W", "hold D", "run 200");
 		Assert.True(cheese.transform.position.x > 30);
 		Assert.True(player.cheeseStopped);
 		Assert.True(cheese.rigidbody.velocity.z > 5);
