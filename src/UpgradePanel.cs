@@ -72,16 +72,15 @@ public class UpgradePanel : MonoBehaviour {
 
         // Price is linear in level, e.g. adPriceBase 250 at level 3 shows "750 c$"; level 10 shows
         // "MAXED" instead.
-        string adprice = adPriceBase * GameController.adUpgrade + " c$";
         if (GameController.hillUpgrade < 10) {
             hillPriceString = hillPriceBase * GameController.hillUpgrade + " c$";
         } else {
             hillPriceString = "MAXED";
         }
         if (GameController.adUpgrade < 10) {
-            adprice = adPriceBase * GameController.adUpgrade + " c$";
+            adPriceString = adPriceBase * GameController.adUpgrade + " c$";
         } else {
-            adprice = "MAXED";
+            adPriceString = "MAXED";
         }
         if (GameController.pushUpgrade < 10) {
             pushPriceString = pushPriceBase * GameController.pushUpgrade + " c$";
@@ -89,7 +88,7 @@ public class UpgradePanel : MonoBehaviour {
             pushPriceString = "MAXED";
         }
         hillUpgText.text = "Hill Length\n" + hillPriceString;
-        adUpgText.text = "Advertise\n" + adprice;
+        adUpgText.text = "Advertise\n" + adPriceString;
         pushUpgText.text = "Push Force\n" + pushPriceString;
 
     }
