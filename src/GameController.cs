@@ -126,7 +126,7 @@ public class GameController : MonoBehaviour {
             cheeseSelect = PlayerPrefs.GetInt("selected");
             for (int i = 0; i < cheeseUnlocked.Length; i++) {
                 // Missing unlock keys read as 0, so cheeses beyond those saved load as locked.
-                cheeseUnlocked[i] = PlayerPrefs.GetInt("unlock" + i.ToString()) == 1 ? true : false;
+                cheeseUnlocked[i] = PlayerPrefs.GetInt("unlock" + i.ToString()) == 1;
             }
             hillUpgrade = PlayerPrefs.GetInt("hillUpgrade");
             adUpgrade = PlayerPrefs.GetInt("adUpgrade");
