@@ -15,7 +15,7 @@ public class HillGenerator : MonoBehaviour {
 
 	void Start () {
         lastPos = gameObject.transform.position;
-        lastRot = (Quaternion.Euler(new Vector3(30, 0, 0))).eulerAngles;
+        lastRot = Quaternion.Euler(new Vector3(30, 0, 0)).eulerAngles;
         // Each piece is placed 28 units shorter than its rendered depth so neighbouring pieces
         // overlap.
         hillPartLength = hillParts[0].renderer.bounds.size.z - 28;
@@ -35,7 +35,7 @@ public class HillGenerator : MonoBehaviour {
     {
         // Slope decreases with log base hillStepRate of the part index: part 1 gives log 0, part
         // 15 at rate 15 subtracts 30 degrees.
-        newRot = lastRot - (Quaternion.Euler(new Vector3((30) * Mathf.Log(currentPart, hillStepRate), 0, 0))).eulerAngles;
+        newRot = lastRot - Quaternion.Euler(new Vector3(30 * Mathf.Log(currentPart, hillStepRate), 0, 0)).eulerAngles;
         // Clamp stops the tilt from going below flat.
         newRot.x = Mathf.Clamp(newRot.x, 0, Mathf.Infinity);
 
